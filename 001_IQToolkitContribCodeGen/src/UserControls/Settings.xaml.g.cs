@@ -72,6 +72,7 @@ namespace IQToolkitContrib.CodeGen.UserControls {
             // initial load or data source has changed
             if (this.IsFirstDataLoad(settings, provider, this.ConnectionString.Text)) {
                 settings.Tables = schema.GetTables(provider);
+                this.SelectAll(settings.Tables);
             } else {
                 settings.Tables = IQToolkitContrib.CodeGen.Core.Mapping.TableHelper.SyncTables(settings.Tables, schema.GetTables(provider));
             }
