@@ -1,8 +1,6 @@
 using System;
-using System.Collections.Generic;
 using System.Data.Common;
 using System.IO;
-using IQToolkitContrib.CodeGen.Core.Mapping;
 using IQToolkitContrib.CodeGen.Core.Schema;
 using Microsoft.Data.Sqlite;
 using MySqlConnector;
