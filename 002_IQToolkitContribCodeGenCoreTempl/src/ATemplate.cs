@@ -22,7 +22,7 @@ namespace IQToolkitContrib.CodeGen.Core.Template
 			if (name.EndsWith("y", StringComparison.InvariantCultureIgnoreCase))
 				return name.Substring(0, name.Length - 1) + "ies";
 
-			if (!name.EndsWith("s"))
+			if (!name.EndsWith("s", StringComparison.InvariantCultureIgnoreCase))
 				return name + "s";
 
 			return name;

@@ -138,11 +138,12 @@ namespace IQToolkitContrib.CodeGen.UserControls {
 
             Application.Current.MainWindow.Resources["CodeGenSettings"] = codeGenSettings;
 
+            // Set before the write-back, so that if it throws, Save still targets the opened file.
+            this.currentFileName = fileName;
+
             // Reopening goes through SaveFileName, which writes the loaded settings back to the
             // same file and moves it to the top of the recent list.
             SaveFileName(fileName);
-
-            this.currentFileName = fileName;
         }
 
         private List<MostRecentlyUsed> GetMostRecentlyUsedList() {
