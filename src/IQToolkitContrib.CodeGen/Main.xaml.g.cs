@@ -31,7 +31,7 @@ namespace IQToolkitContrib.CodeGen {
         
         public Main() {
             this.InitializeComponent();
-            this.Resources[(object)"CodeGenSettings"] = IQToolkitContrib.CodeGen.Core.CodeGenSettings.New();
+            this.Resources["CodeGenSettings"] = IQToolkitContrib.CodeGen.Core.CodeGenSettings.New();
         }
         
         private void Window_Loaded(object sender, System.Windows.RoutedEventArgs e) {

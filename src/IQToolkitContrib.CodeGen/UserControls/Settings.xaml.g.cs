@@ -92,10 +92,10 @@ namespace IQToolkitContrib.CodeGen.UserControls {
         
         private void SelectAll(System.Collections.Generic.List<IQToolkitContrib.CodeGen.Core.Mapping.Table> tables) {
             if (tables != null) {
-                foreach (var item in tables) {
-                    item.Selected = true;
-                    foreach (var item2 in item.Columns) {
-                        item2.Selected = true;
+                foreach (var table in tables) {
+                    table.Selected = true;
+                    foreach (var column in table.Columns) {
+                        column.Selected = true;
                     }
                 }
             }
